@@ -18,7 +18,8 @@ public class on_death : MonoBehaviour
     public AudioClip hiss;
     void Start()
     {
-        // Listeners are added on each scene load and never removed.
+        // Each scene load drops the listener of the scene before, whose object is gone.
+        death_event.RemoveAllListeners();
         death_event.AddListener(dead);
         player_size = GameObject.Find("Player").GetComponent<Transform>();
     }

@@ -167,6 +167,11 @@ namespace UnityEngine.Events
             calls.Add(call);
         }
 
+        public void RemoveAllListeners()
+        {
+            calls.Clear();
+        }
+
         public void Invoke()
         {
             calls.ToList().ForEach(call => call());
