@@ -18,7 +18,7 @@ public class blink_color : MonoBehaviour
         StartCoroutine(blink());
     }
 
-    private IEnumerator blink()
+    public IEnumerator blink()
     {
         while (true)
         {

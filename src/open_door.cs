@@ -51,6 +51,7 @@ public class open_door : MonoBehaviour
             playing_audio = false;
             gameObject.GetComponent<Renderer>().material.color = orig_color;
             gameObject.GetComponent<blink_color>().enabled = true;
+            gameObject.GetComponent<blink_color>().StartCoroutine(gameObject.GetComponent<blink_color>().blink());
             mesh.enabled = true;
             box.enabled = true;
         }
