@@ -92,12 +92,11 @@ namespace UnityEngine
     public class Gradient
     {
         public GradientColorKey[] colorKeys = new GradientColorKey[0];
-        public GradientAlphaKey[] alphaKeys = new GradientAlphaKey[0];
 
+        // Nothing is drawn, so only the colours are kept.
         public void SetKeys(GradientColorKey[] colorKeys, GradientAlphaKey[] alphaKeys)
         {
             this.colorKeys = (GradientColorKey[])colorKeys.Clone();
-            this.alphaKeys = (GradientAlphaKey[])alphaKeys.Clone();
         }
     }
 
