@@ -28,7 +28,7 @@ namespace UnityEngine
             GameObject.all.Clear();
             coroutines.Clear();
             doomed.Clear();
-            held.Clear();
+            down.Clear();
             frames = 0;
             quit = false;
             Cursor.visible = true;
