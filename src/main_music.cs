@@ -18,10 +18,10 @@ public class main_music : MonoBehaviour
         else if (instance != this)
         {
             Destroy(gameObject);
+            return;
         }
         gameObject.GetComponent<AudioSource>().clip = background_music;
         gameObject.GetComponent<AudioSource>().Play();
-        // Runs even for a duplicate that is already marked for destruction.
         DontDestroyOnLoad(gameObject);
     }
 
