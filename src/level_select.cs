@@ -10,18 +10,18 @@ public class level_select : MonoBehaviour
     {
         // Rebuilt every frame so that records and unlocked levels show their current values.
         text_in = "Level Select\n(Press Level Number to Load)\nPress Q to Quit Game\n\n";
-        foreach(string x in menu_script.levels) {
-            if (record_timer.level_records.TryGetValue(x, out int y)) {
+        foreach(string level in menu_script.levels) {
+            if (record_timer.level_records.TryGetValue(level, out _)) {
                 // -1 means the level was visited but never finished.
-                if(record_timer.level_records[x] != -1) {
+                if(record_timer.level_records[level] != -1) {
                     // The record shown is the stored remaining time, not the elapsed time shown in
                     // game.
-                    text_in += x + " (Record Time: " + record_timer.level_records[x].ToString() + "s)\n";
+                    text_in += level + " (Record Time: " + record_timer.level_records[level].ToString() + "s)\n";
                 } else {
-                    text_in += x + "\n";
+                    text_in += level + "\n";
                 }
             } else {
-                text_in += x + "\n";
+                text_in += level + "\n";
             }
         }
         gameObject.GetComponent<Text>().text = text_in;

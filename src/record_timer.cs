@@ -14,10 +14,9 @@ public class record_timer : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        int x;
         // Each scene gets a -1 entry the first time it loads, so later lookups by scene name
         // succeed.
-        if (!level_records.TryGetValue(SceneManager.GetActiveScene().name, out x))
+        if (!level_records.TryGetValue(SceneManager.GetActiveScene().name, out _))
         {
             level_records.Add(SceneManager.GetActiveScene().name, -1);
         }
@@ -30,8 +29,8 @@ public class record_timer : MonoBehaviour
         if (level_records[SceneManager.GetActiveScene().name] != -1)
         {
             // For example a max_time of 60 with a record of 45 remaining shows 15.
-            int x = max_time - level_records[SceneManager.GetActiveScene().name];
-            Record_Text.text = "Best Time: " + x.ToString();
+            int best_time = max_time - level_records[SceneManager.GetActiveScene().name];
+            Record_Text.text = "Best Time: " + best_time.ToString();
 
         }
     }
